@@ -216,5 +216,16 @@ namespace velmeRix {
         [MethodImpl(MethodImplOptions.InternalCall)]
         [DispId(1610743853)]
         public virtual extern BelteDexBeacon GetBeacon([In()] byte BeaconNumber);
+        
+        /// <summary>
+        /// The events have no managed body either. COM carries them to the event provider.
+        /// </summary>
+        public virtual extern event _IBelteDexConnectorEvents_NewPassingEventHandler NewPassing;
+        
+        public virtual extern event _IBelteDexConnectorEvents_NewPrewarnEventHandler NewPrewarn;
+        
+        public virtual extern event _IBelteDexConnectorEvents_ConnectionBrokenEventHandler ConnectionBroken;
+        
+        public virtual extern event _IBelteDexConnectorEvents_ErrorOccuredEventHandler ErrorOccured;
     }
 }
