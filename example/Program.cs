@@ -1,6 +1,5 @@
 namespace velmeRix.Example {
     using System;
-    using velmeRix;
     
     
     /// <summary>
