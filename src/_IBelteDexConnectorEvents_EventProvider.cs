@@ -12,12 +12,10 @@ namespace velmeRix {
         /// Runs lazily on the first add, and again on any add after the last sink was removed.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.ComTypes.IConnectionPoint tempConnectionPoint = null;
             // This is the interface ID of the event interface whose connection point is looked up
             // on the container.
-            System.Guid tmpGuid = new System.Guid(new byte[] { 186, 73, 14, 122, 215, 32, 205, 74, 176, 12, 205, 205, 102, 27, 220, 234 });
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmpGuid, out tempConnectionPoint);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.ComTypes.IConnectionPoint)(tempConnectionPoint));
+            System.Guid eventsInterfaceId = typeof(_IBelteDexConnectorEvents).GUID;
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref eventsInterfaceId, out this.m_ConnectionPoint);
             // A fresh list goes with each new connection point, so cookies from a released point
             // never mix with cookies from a new one.
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
