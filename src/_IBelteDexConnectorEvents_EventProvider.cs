@@ -33,11 +33,9 @@ namespace velmeRix {
                     this.Init();
                 }
                 _IBelteDexConnectorEvents_SinkHelper eventSink = new _IBelteDexConnectorEvents_SinkHelper();
-                int cookie = 0;
                 // Advise runs before the sink is stored. If it throws, the list is left as it was.
-                this.m_ConnectionPoint.Advise(eventSink, out cookie);
                 // The cookie is what Unadvise needs later to detach this sink.
-                eventSink.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSink, out eventSink.m_dwCookie);
                 eventSink.m_NewPassingDelegate = handler;
                 this.m_aEventSinkHelpers.Add(eventSink);
             }
@@ -91,9 +89,7 @@ namespace velmeRix {
                     this.Init();
                 }
                 _IBelteDexConnectorEvents_SinkHelper eventSink = new _IBelteDexConnectorEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSink, out cookie);
-                eventSink.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSink, out eventSink.m_dwCookie);
                 eventSink.m_NewPrewarnDelegate = handler;
                 this.m_aEventSinkHelpers.Add(eventSink);
             }
@@ -138,9 +134,7 @@ namespace velmeRix {
                     this.Init();
                 }
                 _IBelteDexConnectorEvents_SinkHelper eventSink = new _IBelteDexConnectorEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSink, out cookie);
-                eventSink.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSink, out eventSink.m_dwCookie);
                 eventSink.m_ConnectionBrokenDelegate = handler;
                 this.m_aEventSinkHelpers.Add(eventSink);
             }
@@ -182,9 +176,7 @@ namespace velmeRix {
                     this.Init();
                 }
                 _IBelteDexConnectorEvents_SinkHelper eventSink = new _IBelteDexConnectorEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSink, out cookie);
-                eventSink.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSink, out eventSink.m_dwCookie);
                 eventSink.m_ErrorOccuredDelegate = handler;
                 this.m_aEventSinkHelpers.Add(eventSink);
             }
