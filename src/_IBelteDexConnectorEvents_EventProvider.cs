@@ -25,7 +25,7 @@ namespace velmeRix {
         /// Each call creates its own sink with its own cookie. Adding the same handler twice gives
         /// two sinks, and each one needs its own remove.
         /// </summary>
-        public  void add_NewPassing(_IBelteDexConnectorEvents_NewPassingEventHandler handler) {
+        public void add_NewPassing(_IBelteDexConnectorEvents_NewPassingEventHandler handler) {
             // Locking on the instance makes add and remove take turns, so Init, Advise and the
             // list update happen as one step.
             lock(this) {
@@ -45,7 +45,7 @@ namespace velmeRix {
         /// Does nothing if no sink was ever added, if all sinks are already gone, or if no sink
         /// holds this handler.
         /// </summary>
-        public  void remove_NewPassing(_IBelteDexConnectorEvents_NewPassingEventHandler handler) {
+        public void remove_NewPassing(_IBelteDexConnectorEvents_NewPassingEventHandler handler) {
             lock(this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     // The count is read before RemoveAt. This is fine because the loop breaks as
@@ -58,7 +58,7 @@ namespace velmeRix {
                             // Delegate equality compares the target and the method. Only the first
                             // matching sink is removed per call.
                             if (((helper.m_NewPassingDelegate != null) 
-                                        && (helper.m_NewPassingDelegate.Equals(handler) != false))) {
+                                        && (helper.m_NewPassingDelegate.Equals(handler)))) {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 // A count of 1 means this sink was the only one. The connection
@@ -83,7 +83,7 @@ namespace velmeRix {
         /// This follows the same pattern as add_NewPassing, but stores the handler in the prewarn
         /// slot.
         /// </summary>
-        public  void add_NewPrewarn(_IBelteDexConnectorEvents_NewPrewarnEventHandler handler) {
+        public void add_NewPrewarn(_IBelteDexConnectorEvents_NewPrewarnEventHandler handler) {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -98,7 +98,7 @@ namespace velmeRix {
         /// <summary>
         /// This mirrors remove_NewPassing but matches on the prewarn delegate.
         /// </summary>
-        public  void remove_NewPrewarn(_IBelteDexConnectorEvents_NewPrewarnEventHandler handler) {
+        public void remove_NewPrewarn(_IBelteDexConnectorEvents_NewPrewarnEventHandler handler) {
             lock(this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int count = this.m_aEventSinkHelpers.Count;
@@ -107,7 +107,7 @@ namespace velmeRix {
                         do {
                             _IBelteDexConnectorEvents_SinkHelper helper = ((_IBelteDexConnectorEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                             if (((helper.m_NewPrewarnDelegate != null) 
-                                        && (helper.m_NewPrewarnDelegate.Equals(handler) != false))) {
+                                        && (helper.m_NewPrewarnDelegate.Equals(handler)))) {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((count <= 1)) {
@@ -128,7 +128,7 @@ namespace velmeRix {
         /// <summary>
         /// This follows the same pattern as add_NewPassing, for the connection-broken slot.
         /// </summary>
-        public  void add_ConnectionBroken(_IBelteDexConnectorEvents_ConnectionBrokenEventHandler handler) {
+        public void add_ConnectionBroken(_IBelteDexConnectorEvents_ConnectionBrokenEventHandler handler) {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -140,7 +140,7 @@ namespace velmeRix {
             }
         }
         
-        public  void remove_ConnectionBroken(_IBelteDexConnectorEvents_ConnectionBrokenEventHandler handler) {
+        public void remove_ConnectionBroken(_IBelteDexConnectorEvents_ConnectionBrokenEventHandler handler) {
             lock(this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int count = this.m_aEventSinkHelpers.Count;
@@ -149,7 +149,7 @@ namespace velmeRix {
                         do {
                             _IBelteDexConnectorEvents_SinkHelper helper = ((_IBelteDexConnectorEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                             if (((helper.m_ConnectionBrokenDelegate != null) 
-                                        && (helper.m_ConnectionBrokenDelegate.Equals(handler) != false))) {
+                                        && (helper.m_ConnectionBrokenDelegate.Equals(handler)))) {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((count <= 1)) {
@@ -170,7 +170,7 @@ namespace velmeRix {
         /// <summary>
         /// This follows the same pattern as add_NewPassing, for the error slot.
         /// </summary>
-        public  void add_ErrorOccured(_IBelteDexConnectorEvents_ErrorOccuredEventHandler handler) {
+        public void add_ErrorOccured(_IBelteDexConnectorEvents_ErrorOccuredEventHandler handler) {
             lock(this) {
                 if ((this.m_ConnectionPoint == null)) {
                     this.Init();
@@ -182,7 +182,7 @@ namespace velmeRix {
             }
         }
         
-        public  void remove_ErrorOccured(_IBelteDexConnectorEvents_ErrorOccuredEventHandler handler) {
+        public void remove_ErrorOccured(_IBelteDexConnectorEvents_ErrorOccuredEventHandler handler) {
             lock(this) {
                 if ((this.m_aEventSinkHelpers != null)) {
                     int count = this.m_aEventSinkHelpers.Count;
@@ -191,7 +191,7 @@ namespace velmeRix {
                         do {
                             _IBelteDexConnectorEvents_SinkHelper helper = ((_IBelteDexConnectorEvents_SinkHelper)(this.m_aEventSinkHelpers[i]));
                             if (((helper.m_ErrorOccuredDelegate != null) 
-                                        && (helper.m_ErrorOccuredDelegate.Equals(handler) != false))) {
+                                        && (helper.m_ErrorOccuredDelegate.Equals(handler)))) {
                                 this.m_aEventSinkHelpers.RemoveAt(i);
                                 this.m_ConnectionPoint.Unadvise(helper.m_dwCookie);
                                 if ((count <= 1)) {
